@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class CodeActivation : MonoBehaviour
 {
-    public PatrolBehavior patrolScript;
+    public PatrolingEnemy patrolScript;
     public StaticEnemyAI AIscript;
     public Transform enemy;
     public Transform player;
@@ -32,6 +32,8 @@ public class CodeActivation : MonoBehaviour
         {
             patrolScript.enabled = false;
             AIscript.enabled = true;
+            PlayerPrefs.SetInt("Music", 1);
+            PlayerPrefs.SetInt("Activated", 1);
         }
     }
 

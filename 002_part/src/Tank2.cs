@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Trigger zone for the first bomb. Pressing the button saves Bomb as 1 and swaps the player for
+/// Trigger zone for the first bomb. Pressing the button saves Bomb and Counter as 1 and swaps the player for
 /// the soldier.
 /// </summary>
 public class Tank2 : MonoBehaviour
@@ -53,6 +53,7 @@ public class Tank2 : MonoBehaviour
 		if (tank && oneTime && GUI.Button (new Rect (Screen.width / 1.2f, Screen.height / 1.2f, 150, 100), HitButton)) 
 		{
 			PlayerPrefs.SetInt ("Bomb", 1);
+			PlayerPrefs.SetInt ("Counter", 1);
 			player.SetActive (false);
 			soldier.SetActive (true);
 			oneTime = false;
