@@ -208,7 +208,7 @@ public class JobTests
 		Assert.Contains("camera HelicopterCamera", screen);
 		Assert.Equal("30 / 30", Labels(screen));
 		Game.Do("wait 5");
-		Assert.Equal(1, PlayerPrefs.GetInt("MissionCompleted"));
+		Assert.Equal(1, PlayerPrefs.GetInt("MissionCompleted1"));
 		screen = Game.Screen();
 		Assert.Contains("camera MainCamera", screen);
 		Assert.Equal(string.Empty, Labels(screen));

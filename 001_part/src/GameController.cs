@@ -294,8 +294,8 @@ public class GameController : MonoBehaviour
                     Time.timeScale = 0;
                 }
 
-                // The ammo count is hidden once the MissionCompleted pref is nonzero.
-                if (PlayerPrefs.GetInt("MissionCompleted") == 0)
+                // The ammo count is hidden once the MissionCompleted1 pref is nonzero.
+                if (PlayerPrefs.GetInt("MissionCompleted1") == 0)
                 {
                     GUI.Label(new Rect(Screen.width * 0.585f, Screen.height * 0.046f, Screen.width * 0.36f, Screen.height * 0.2f), "" + GunJS.bulletCount, guiSkin.customStyles[0]);
                     GUI.Label(new Rect(Screen.width * 0.62f, Screen.height * 0.046f, Screen.width * 0.36f, Screen.height * 0.2f), "/", guiSkin.customStyles[0]);

@@ -11,7 +11,7 @@ public class Apache : MonoBehaviour {
 	void Start () {
 	
 		camera.enabled=false;
-		PlayerPrefs.SetInt("MissionCompleted",0);
+		PlayerPrefs.SetInt("MissionCompleted1",0);
 	}
 	bool wait;
 	// Update is called once per frame
@@ -26,7 +26,7 @@ public class Apache : MonoBehaviour {
 			player.SetActive(false);
 		camera.enabled=true;
 		// Queued on every frame while flying, so many Wait and MainCamera calls pile up; check
-		// makes MissionCompleted get set once.
+		// makes MissionCompleted1 get set once.
 		Invoke("Wait", 2);
 			
 			if(wait==true)
@@ -52,7 +52,7 @@ public class Apache : MonoBehaviour {
 		if(check==false)
 		{
 			
-			PlayerPrefs.SetInt("MissionCompleted",1);
+			PlayerPrefs.SetInt("MissionCompleted1",1);
 			check=true;}
 		
 		
