@@ -93,6 +93,11 @@ namespace UnityEngine
 			Player.invokes.Add((this, methodName, Time.time + time));
 		}
 
+		public bool IsInvoking(string methodName)
+		{
+			return Player.invokes.Exists(i => i.behaviour == this && i.method == methodName);
+		}
+
 		public void StartCoroutine(IEnumerator routine)
 		{
 			Player.StartCoroutine(routine);

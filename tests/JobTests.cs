@@ -30,6 +30,11 @@ public class JobTests
 		string screen = Game.Screen();
 		Assert.DoesNotContain("soundDialogue", screen);
 		Assert.DoesNotContain("texQuit", screen);
+
+		string prefs = Game.NewPrefs();
+		Game.Run(prefs, "click settings", "click sound on");
+		Game.Run(prefs, "wait 0.1");
+		Assert.Equal("False", PlayerPrefs.GetString("SoundOn"));
 	}
 
 	[Fact]
@@ -97,13 +102,14 @@ public class JobTests
 		Assert.Contains("gui texture gameOver", screen);
 		Assert.Contains("gui button retry", screen);
 		Assert.Contains("gui button main menu", screen);
-		Assert.Equal(50, PlayerPrefs.GetInt("BestScore\t"));
+		Assert.Equal(50, PlayerPrefs.GetInt("BestScore"));
 
 		Game.Do("click retry");
+		PlayerPrefs.SetInt("PScore", 30);
 		PlayerPrefs.SetFloat("pHealth", 0);
 		Game.Do("wait 0.1");
 		Assert.Contains("gui texture gameOver", Game.Screen());
-		Assert.Equal(50, PlayerPrefs.GetInt("BestScore\t"));
+		Assert.Equal(50, PlayerPrefs.GetInt("BestScore"));
 	}
 
 	[Fact]
@@ -148,7 +154,7 @@ public class JobTests
 		Assert.Contains("sound: soundzombie", Game.Printed());
 		Assert.Contains("playing attackAnimation", Game.Screen());
 		Game.Do("wait 1");
-		Assert.True(PlayerPrefs.GetFloat("pHealth") < 1000);
+		Assert.Equal(999.2, PlayerPrefs.GetFloat("pHealth"), 3);
 	}
 
 	[Fact]
@@ -183,7 +189,11 @@ public class JobTests
 		Game.Do("move Soldier -40 0 20", "wait 0.1", "click place bomb");
 		Assert.Equal(2, PlayerPrefs.GetInt("Counter"));
 		Assert.Contains("object Soldier (-40, 0, 20) playing BombPlacing3", Game.Screen());
-		Game.Do("wait 2.5");
+		Game.Do("wait 5.9");
+		screen = Game.Screen();
+		Assert.DoesNotContain("object Bomb2 ", screen);
+		Assert.DoesNotContain("object Player ", screen);
+		Game.Do("wait 0.2");
 		screen = Game.Screen();
 		Assert.Contains("object Bomb2 ", screen);
 		Assert.Contains("object Player ", screen);

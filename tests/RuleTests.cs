@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
 
@@ -25,6 +27,29 @@ public class RuleTests
 		PlayerPrefs.SetString("onPause", "9");
 		Game.Do("click resume", "key Escape");
 		Assert.Contains("analytics: event Ad Package, Exceptions, Default Value, 1\nad: Chartboost interstitial", Game.Printed());
+
+		PlayerPrefs.SetString("onPause", "x");
+		Game.Do("click resume", "key Escape");
+		Assert.Contains("analytics: event Ad Package, Exceptions, Default Value, 1", Game.Printed());
+		Assert.Equal(0, PlayerPrefs.GetInt("Pause"));
+	}
+
+	[Fact]
+	public async Task ServerReplyWithTooFewOrUnknownCodesKeepsTheStoredOnes()
+	{
+		string prefs = Game.NewPrefs();
+		string reply = "3,5";
+		WebApplication server = WebApplication.Create(new[] { "--urls", Game.ServerUrl, "--Logging:LogLevel:Default=Warning" });
+		server.MapGet("/gamedata/{account}.php", () => reply);
+		await server.StartAsync();
+		Game.Run(prefs, "wait 0.1");
+		reply = "3,5,2,1,x";
+		Game.Run(prefs, "wait 0.1");
+		reply = "3,5,2,1,9";
+		Game.Run(prefs, "wait 0.1");
+		await server.StopAsync();
+		Assert.Equal("1", PlayerPrefs.GetString("onLoad"));
+		Assert.Equal("6", PlayerPrefs.GetString("onRewardVideo"));
 	}
 
 	[Fact]

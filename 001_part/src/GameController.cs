@@ -93,6 +93,7 @@ public class GameController : MonoBehaviour
         Time.timeScale = 1;
 
         Score = 0;
+        BestScore = PlayerPrefs.GetInt("BestScore");
         // Update reloads health and score from these prefs every frame. They must be written here,
         // or the first frames would show values left from the last round.
         PlayerPrefs.SetInt("PScore", Score);
@@ -153,7 +154,7 @@ public class GameController : MonoBehaviour
     public virtual void OnGUI()
     {
         // Dialog panels slide from their resting place towards the left edge
-        float slideTarget = -(Screen.width / 2);
+        float slideTarget = -0.5f;
         float slideStep = Time.smoothDeltaTime;
         Rect panelRect = new Rect(Screen.width * Mathf.Lerp(0.08f, slideTarget, slideStep), Screen.height * 0.12f, Screen.width * 0.85f, Screen.height * 0.7f);
         float buttonY = Screen.height * 0.38f;
@@ -369,7 +370,7 @@ public class GameController : MonoBehaviour
             if (Score > BestScore)
             {
                 BestScore = Score;
-                PlayerPrefs.SetInt("BestScore\t", BestScore);
+                PlayerPrefs.SetInt("BestScore", BestScore);
                 PlayerPrefs.Save();
             }
             // isPlayerDestroyed stays true until Start clears it after the next scene load.

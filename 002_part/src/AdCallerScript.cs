@@ -163,9 +163,9 @@ public class AdCallerScript : MonoBehaviour {
 			Debug.Log("Invalid value from server");
 			break;
 		}
-		// A placement key that is missing or non-numeric makes int.Parse throw, and resetPrefs is
-		// then skipped, so the same request fires again every frame.
-		switch (int.Parse(PlayerPrefs.GetString(adFlag)))
+		// A placement key that is missing or non-numeric reads as -1, which falls to the default.
+		int adCode;
+		switch (int.TryParse(PlayerPrefs.GetString(adFlag), out adCode) ? adCode : -1)
 		{
 		case 0:
 			Debug.Log("No ad here");

@@ -70,13 +70,13 @@ public class DB : MonoBehaviour {
 	IEnumerator WaitForRequest(WWW www)
 	{   
 		yield return www;
-		if (www.error == null)
+		// A reply is stored only when it holds a code from the network table at each of the five
+		// places; any other reply is taken as a failed request.
+		if (www.error == null && isValidReply (www.text))
 		{
 			string dataString=string.Empty;
 			dataString =  www.text;
 			string[] splitDataString =null;
-			// A reply with fewer than five fields throws IndexOutOfRange, and none of the keys set
-			// after the failing one are updated.
 			splitDataString = dataString.Split (',');
 			
 			PlayerPrefs.SetString("onLoad", splitDataString [onLoadPlace]);
@@ -88,8 +88,6 @@ public class DB : MonoBehaviour {
 			
 			Debug.Log("Connection Successful!");
 			Debug.Log("Received data = " + www.text);
-			// A code outside 0..8 or a non-number in the reply throws here after it has already
-			// been stored.
 			Debug.Log("On Launch = "+AdNetworks[int.Parse(PlayerPrefs.GetString("onLoad"))]);
 			Debug.Log("On Pause = "+AdNetworks[int.Parse(PlayerPrefs.GetString("onPause"))]);
 			Debug.Log("On Game Over = "+AdNetworks[int.Parse(PlayerPrefs.GetString("onGameOver"))]);
@@ -124,6 +122,17 @@ public class DB : MonoBehaviour {
 			Debug.Log("On Level Clear = "+AdNetworks[int.Parse(PlayerPrefs.GetString("onLevelClear"))]);
 			Debug.Log("Reward Video = "+AdNetworks[int.Parse(PlayerPrefs.GetString("onRewardVideo"))]);
 		}
+	}
+	bool isValidReply(string reply){
+		string[] codes = reply.Split (',');
+		if (codes.Length <= onRewardVideoPlace)
+			return false;
+		foreach (int place in new int[]{onLoadPlace, onPausePlace, onGameOverPlace, onLevelClearPlace, onRewardVideoPlace}) {
+			int code;
+			if (!int.TryParse (codes [place], out code) || code < 0 || code >= AdNetworks.Length)
+				return false;
+		}
+		return true;
 	}
 	bool keyExists(string keyID){
 		return PlayerPrefs.HasKey (keyID);

@@ -36,10 +36,9 @@ void Start ()
 	    quit=false;
       issetting=false;
        
-		// Both keys are forced to "True" here, so the checks below always take the "True" branch
-		// and a stored "False" never survives a restart.
-		PlayerPrefs.SetString("MusicOn", "True");
-        PlayerPrefs.SetString("SoundOn", "True");
+		// Both keys start as "True" on the first run; a stored "False" is kept.
+		if (!PlayerPrefs.HasKey("MusicOn")) PlayerPrefs.SetString("MusicOn", "True");
+        if (!PlayerPrefs.HasKey("SoundOn")) PlayerPrefs.SetString("SoundOn", "True");
         counter=0;
 
        if(PlayerPrefs.GetString("MusicOn")=="False")
@@ -107,7 +106,7 @@ void Start ()
                 GUI.DrawTexture(new Rect(Screen.width*0.15f, Screen.height*0.15f, Screen.width*0.7f, Screen.height*0.7f), soundDialogue);
 
                 // Music and sound toggles both drive the global AudioListener.volume, so turning
-                // either one off mutes everything.
+                // either one off mutes everything, and it is full again only when both are on.
                 if (PlayerPrefs.GetString("MusicOn") == "True")
                 { if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.38f,Screen.width * 0.1745f,Screen.height * 0.28f), "", guiSkin.customStyles[9]))
                     { PlayerPrefs.SetString("MusicOn", "False");
@@ -121,7 +120,7 @@ void Start ()
                     if (GUI.Button(new Rect(Screen.width * 0.25f, Screen.height * 0.38f, Screen.width * 0.1745f, Screen.height * 0.28f), "", guiSkin.customStyles[10]))
                     {
                         PlayerPrefs.SetString("MusicOn", "True");
-						AudioListener.volume=1;
+						AudioListener.volume = PlayerPrefs.GetString("SoundOn") == "True" ? 1 : 0;
                         
 						PlayerPrefs.Save();
                     }
@@ -141,7 +140,7 @@ void Start ()
                     if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.38f, Screen.width * 0.1745f, Screen.height * 0.28f), "", guiSkin.customStyles[12]))
                     {
                         PlayerPrefs.SetString("SoundOn", "True");
-						AudioListener.volume=1;
+						AudioListener.volume = PlayerPrefs.GetString("MusicOn") == "True" ? 1 : 0;
                         PlayerPrefs.Save();
                     }
                 }

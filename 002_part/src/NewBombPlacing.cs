@@ -40,7 +40,8 @@ public class NewBombPlacing : MonoBehaviour
 			{
 				player.SetActive (false);
 				this.mainCamera.enabled = false;
-				// fawad and fawad1 make the placing animation start only once.
+				// fawad and fawad1 make the placing animation start, and the camera switch back at the
+				// end of the countdown be queued, only once.
 				if (fawad) 
 				{
 					if(fawad1 == true)
@@ -49,10 +50,9 @@ public class NewBombPlacing : MonoBehaviour
 						fawad1 = false;
 					}
 					fawad = false;
+					Invoke ("Maincamera", this.timing);
 				}
 			}
-
-			Invoke ("Maincamera", 1f);
 
 
 			// Between 0 and -3 seconds the animation still plays if it has not yet, and the camera

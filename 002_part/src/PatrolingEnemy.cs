@@ -84,12 +84,13 @@ public class PatrolingEnemy : MonoBehaviour
 		} 
 		else if (distanceBetweenPlayer1 <= 3)
 		{
-			// These Invokes are queued on every frame spent in range, so Over lowers pHealth by
-			// 0.8 once for each such frame, a second later.
+			// Enablebloodbool is queued on every frame spent in range, Over only when none is
+			// pending, so pHealth drops by 0.8 once a second while in range.
 			Invoke ("Enablebloodbool",1f);
 			animation.Play (attackAnimation [attackRandom].name);
 			myTransform.rotation = Quaternion.Slerp (myTransform.rotation, Quaternion.LookRotation (player.transform.position - myTransform.position), rotationSpeed * Time.deltaTime);
-			Invoke ("Over", 1f);
+			if (!IsInvoking ("Over"))
+				Invoke ("Over", 1f);
 			// soundboolean is never set back to true, so the attack sound plays once per Start.
 			if (soundboolean) {
 				audio.PlayOneShot (soundzombie, 5.0f);
