@@ -28,7 +28,7 @@ public class CodeActivation : MonoBehaviour
     {
         // Within ZombiActivation units, boundary included, the patrol stops and the attack AI
         // starts. Nothing here switches it back.
-        if (!(Vector3.Distance(player.position, enemy.position) > ZombiActivation))
+        if (Vector3.Distance(player.position, enemy.position) <= ZombiActivation)
         {
             patrolScript.enabled = false;
             AIscript.enabled = true;

@@ -103,8 +103,8 @@ public class GameController : MonoBehaviour
         currentHealth = 1000;
         btnHealthWidth = (int)(Screen.height * 2.3f);
         btnHealthHeight = (int)(Screen.height * 0.14f);
-        btnHealthX = (int)((float)Screen.width * 0);
-        btnHealthY = (int)((float)Screen.height * 0);
+        btnHealthX = Screen.width * 0;
+        btnHealthY = Screen.height * 0;
         missionCompleted = false;
     }
 
@@ -127,7 +127,7 @@ public class GameController : MonoBehaviour
         }
 
         // Pause toggle with ESC key
-        if (Input.GetKeyDown(KeyCode.Escape) && !(playerHealth <= 0))
+        if (Input.GetKeyDown(KeyCode.Escape) && playerHealth > 0)
         {
             isPause = !isPause;
 
@@ -269,7 +269,7 @@ public class GameController : MonoBehaviour
         guiSkin.customStyles[0].fontSize = Screen.width / 40;
 
         // HUD
-        if (!isPause && !(playerHealth <= 0))
+        if (!isPause && playerHealth > 0)
         {
             if (!missionCompleted)
             {
@@ -354,7 +354,7 @@ public class GameController : MonoBehaviour
         }
 
         // Game over dialog
-        if (!(playerHealth > 0))
+        if (playerHealth <= 0)
         {
             playerdeactivate.SetActive(false);
             if (GameOverAd)

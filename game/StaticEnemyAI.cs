@@ -24,7 +24,7 @@ public class StaticEnemyAI : MonoBehaviour
     public virtual void Update()
     {
         hitDelay -= Time.deltaTime;
-        if (!(Vector3.Distance(transform.position, player.position) > range))
+        if (Vector3.Distance(transform.position, player.position) <= range)
         {
             transform.rotation = Quaternion.LookRotation(player.position - transform.position);
             if (hitDelay <= 0)
