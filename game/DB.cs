@@ -74,10 +74,7 @@ public class DB : MonoBehaviour {
 		// places; any other reply is taken as a failed request.
 		if (www.error == null && isValidReply (www.text))
 		{
-			string dataString=string.Empty;
-			dataString =  www.text;
-			string[] splitDataString =null;
-			splitDataString = dataString.Split (',');
+			string[] splitDataString = www.text.Split (',');
 			
 			PlayerPrefs.SetString("onLoad", splitDataString [onLoadPlace]);
 			PlayerPrefs.SetString("onPause", splitDataString [onPausePlace]);
